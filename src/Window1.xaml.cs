@@ -22,6 +22,7 @@ namespace MultiDiePlugin.DALVOVIA
       catch (Exception e)
       {
         MessageBox.Show(e.StackTrace);
+        return;
       }
 
       // Subscribe before any interaction, so clicks open a window titled with the die's DieId,
