@@ -250,13 +250,13 @@ namespace MultiDiePlugin.DALVOVIA
             set => ToolTip = value;
         }
 
-        private bool _userLabelForDescription;
+        private bool _useLabelForDescription;
         public bool UseLabelForDescription
         {
-            get => _userLabelForDescription;
+            get => _useLabelForDescription;
             set
             {
-                _userLabelForDescription = value;
+                _useLabelForDescription = value;
 
                 descrContainer.Visibility = value ?
                     Visibility.Collapsed :
