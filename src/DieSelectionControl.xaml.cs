@@ -94,8 +94,7 @@ namespace MultiDiePlugin.DALVOVIA
     {
       get
       {
-        var radius = (double)this.Resources["ButtonDiameter"];
-        return radius / 2.0;
+        return (double)this.Resources["ButtonDiameter"] / 2.0;
       }
       set
       {
@@ -123,7 +122,7 @@ namespace MultiDiePlugin.DALVOVIA
         {
           return null;
         }
-        return GetDieById(id) as IDieUnit;
+        return GetDieById(id);
       }
     }
     public IDictionary<int, string> GetDiesDescriptions()
